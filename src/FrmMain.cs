@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace CloudMusic
+{
+    public class FrmMain : Form
+    {
+    }
+}
