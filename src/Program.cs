@@ -28,7 +28,7 @@ namespace VelnoTix
                 else
                 {
                     // Looks up the other copy by the assembly's name.
-                    var processes = Process.GetProcessesByName(Assembly.GetExecutingAssembly().GetName().Name);
+                    var processes = Array.FindAll(Process.GetProcessesByName(Assembly.GetExecutingAssembly().GetName().Name), p => p.Id != Process.GetCurrentProcess().Id);
                     if (processes != null && processes.Length > 0)
                     {
                         SingleInstance.HandleRunningInstance(processes[0]);
